@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AudioPlaySource : MonoBehaviour {
+
+	public bool isEffects(){
+		return PlayerPrefs.GetInt("Effects", 1) != 0;
+	}
+}

@@ -1,0 +1,4 @@
+public class Board{
+	public enum MapType{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GamePlay : MonoBehaviour {
+
+	public void hideLanguageCanvas(){
+		GameObject.Find("Languages").SetActive(false);
+	}
+}
