@@ -70,6 +70,8 @@ public class GameTests
 		Assert.Equal(0.25f, sprite.alpha);
 		Play("wait 1.2");
 		Assert.Equal(1f, sprite.alpha);
+		Play("NewMessagePopUp ShowMessage Hi Bob false Red", "wait 1.2");
+		Assert.Equal(1f, sprite.alpha);
 		Play("wait 1");
 		Assert.Equal(0f, sprite.alpha);
 	}
