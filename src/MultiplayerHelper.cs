@@ -65,10 +65,7 @@ public class MultiplayerHelper : MonoBehaviour
             DisplayName = info.TitleDisplayName;
             PlayFabIntegration.PlayFabIntegrationInstance.Username = info.Username;
             PlayFabIntegration.PlayFabIntegrationInstance.Email = info.Email;
-            if (result() != null)
-            {
-                result()(this, errorMessage == null, errorMessage);
-            }
+            result()?.Invoke(this, errorMessage == null, errorMessage);
         };
     }
 }
