@@ -49,7 +49,7 @@ public class Factory{
 		if(whereCanGoSet==null){
 		}
 		// Always returns a new empty list; the null check above has no effect.
-		return new List<int>(6){};
+		return new List<int>(6);
 	}
 	
 	/// <summary>
@@ -58,7 +58,7 @@ public class Factory{
 	public static List<int> whereCanGo(List<int> source){
 		// Capacity 6 matches the six neighbours of a hex cell; more entries still grow the list.
 		// Returns a new list, so later edits to it leave the source unchanged.
-		List<int> ret=new List<int>(6){};
+		List<int> ret=new List<int>(6);
 		for(int i=0;i <source.Count;i++){
 			ret.Add(source[i]);
 		}
